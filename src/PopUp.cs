@@ -8,6 +8,7 @@ public class PopUp : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		StartCoroutine (StarPopUp ());
 	}
 	
 	// Update is called once per frame

@@ -179,7 +179,10 @@ public class Shop : MonoBehaviour
 
 	public void Previous()
 	{
-		
+		if(GlobalData.iCarNo > 1)
+		{
+			Next (GlobalData.iCarNo - 1);
+		}
 	}
 
 	public void ChangeCarsFunc(int index)
