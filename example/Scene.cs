@@ -43,7 +43,7 @@ public static class Scene
 		T part = new GameObject(typeof(T).Name).AddComponent<T>();
 		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
 		{
-			if (field.GetValue(part) != null)
+			if (field.GetValue(part) != null || field.FieldType != typeof(GameObject) && !typeof(Component).IsAssignableFrom(field.FieldType))
 			{
 				continue;
 			}
@@ -52,13 +52,9 @@ public static class Scene
 			{
 				field.SetValue(part, fresh);
 			}
-			else if (field.FieldType == typeof(Transform))
+			else
 			{
-				field.SetValue(part, fresh.transform);
-			}
-			else if (typeof(Component).IsAssignableFrom(field.FieldType))
-			{
-				field.SetValue(part, fresh.AddComponent(field.FieldType));
+				field.SetValue(part, field.FieldType == typeof(Transform) ? fresh.transform : fresh.AddComponent(field.FieldType));
 			}
 		}
 		parts.Add(part);
