@@ -55,10 +55,13 @@ public class iTween : MonoBehaviour
 		{
 			image.color = new Color(fromColor.r, fromColor.g, fromColor.b, fromColor.a + (Value("a", 0) - fromColor.a) * ease);
 		}
-		Vector3 position = transform.position;
-		position.x = fromPosition.x + (Value("x", fromPosition.x) - fromPosition.x) * ease;
-		position.y = fromPosition.y + (Value("y", fromPosition.y) - fromPosition.y) * ease;
-		transform.position = position;
+		if (args.ContainsKey("x") || args.ContainsKey("y"))
+		{
+			Vector3 position = transform.position;
+			position.x = fromPosition.x + (Value("x", fromPosition.x) - fromPosition.x) * ease;
+			position.y = fromPosition.y + (Value("y", fromPosition.y) - fromPosition.y) * ease;
+			transform.position = position;
+		}
 
 		if (t >= 1)
 		{
