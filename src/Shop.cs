@@ -18,6 +18,8 @@ public class Shop : MonoBehaviour
 	public Image Car_btn_img4;
 	public Image Car_btn_img5;
 	bool NextBackBtnFlag =true;
+	// Counts the cars chosen by Next; an animation chain begun before the last choice stops.
+	int iCarChangeNo;
 
 	public Transform CAR_Pos;
 
@@ -173,6 +175,7 @@ public class Shop : MonoBehaviour
 		// reads the new car.
 		ChangeCarsFunc (GlobalData.iCarNo = CARNO);
 		ChangePointLoightFunc();
+		iCarChangeNo++;
 		StartCoroutine(ChangeCarAllValuesFunc());
 		ChangePlaynBuyBtnFunc();
 	}
@@ -439,10 +442,19 @@ public class Shop : MonoBehaviour
 	/// <summary>
 	/// Steps CurrCoins toward IncressCoins by Speed each frame, clamping at the target, and writes
 	/// the value to the text if given, otherwise to the image fill. Each step starts a new
-	/// coroutine, and the coin sound plays once the target is reached.
+	/// coroutine, and the coin sound plays once the target is reached. The chain stops once Next
+	/// chooses another car after it began.
 	/// </summary>
-	public IEnumerator UIAnimationFunc(Text ChangeText, Image ChangeImg, float CurrCoins, float IncressCoins, float Speed)
+	public IEnumerator UIAnimationFunc(Text ChangeText, Image ChangeImg, float CurrCoins, float IncressCoins, float Speed, int CarChangeNo = -1)
 	{
+		if (CarChangeNo < 0) 
+		{
+			CarChangeNo = iCarChangeNo;
+		}else if(CarChangeNo != iCarChangeNo)
+		{
+			yield break;
+		}
+
 		// A zero or negative step would never reach the target, so it is forced to 1.
 		if (Speed <= 0) 
 		{
@@ -466,7 +478,7 @@ public class Shop : MonoBehaviour
 				ChangeImg.fillAmount = CurrCoins;
 			}
 			yield return new WaitForEndOfFrame ();
-			StartCoroutine (UIAnimationFunc (ChangeText, ChangeImg, CurrCoins, IncressCoins, Speed));
+			StartCoroutine (UIAnimationFunc (ChangeText, ChangeImg, CurrCoins, IncressCoins, Speed, CarChangeNo));
 		}else if(CurrCoins > IncressCoins) 
 		{
 			CurrCoins = CurrCoins - Speed;
@@ -484,7 +496,7 @@ public class Shop : MonoBehaviour
 				ChangeImg.fillAmount = CurrCoins;
 			}
 			yield return new WaitForEndOfFrame ();
-			StartCoroutine (UIAnimationFunc (ChangeText, ChangeImg, CurrCoins, IncressCoins, Speed));
+			StartCoroutine (UIAnimationFunc (ChangeText, ChangeImg, CurrCoins, IncressCoins, Speed, CarChangeNo));
 		}else
 		{
 			SoundScripts.Instance.PlaySounds(SoundScripts.Instance.Coins);

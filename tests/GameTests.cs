@@ -100,6 +100,8 @@ public class GameTests
 	public void NextPicksThatCar()
 	{
 		Shop shop = Open();
+		// A quick second click: car 5's counters and bars, still running, must not outlast car 3's.
+		shop.Next(5);
 		shop.Next(3);
 		PlayerLoop.Run(2);
 		AssertShowsCar(shop, 3);
