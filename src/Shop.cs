@@ -158,7 +158,7 @@ public class Shop : MonoBehaviour
 			SoundScripts.Instance.AudioDecressFunc(SoundScripts.Instance.GamePlay, 0, 2);
 		}
 
-		ChangePointLoightFunc();
+		ChangeCarNameFunc();
 
 		FirstScene.Instance.VisibleOffLoadingScreen();
 
@@ -174,7 +174,7 @@ public class Shop : MonoBehaviour
 		// The assignment sets the global car number before the sprite changes, so everything after
 		// reads the new car.
 		ChangeCarsFunc (GlobalData.iCarNo = CARNO);
-		ChangePointLoightFunc();
+		ChangeCarNameFunc();
 		iCarChangeNo++;
 		StartCoroutine(ChangeCarAllValuesFunc());
 		ChangePlaynBuyBtnFunc();
@@ -286,7 +286,7 @@ public class Shop : MonoBehaviour
 		}
 	}
 
-	void ChangePointLoightFunc()
+	void ChangeCarNameFunc()
 	{
 		for (int i = 0; i < FirstScene.Instance.CS_CarNameList.Count; i++) 
 		{
