@@ -162,8 +162,8 @@ public class Shop : MonoBehaviour
 
 		FirstScene.Instance.VisibleOffLoadingScreen();
 
-		iTween.FadeTo (CS_PrevObj.gameObject, iTween.Hash ("a", 1.0f, "time", 0.30f, "easetype", iTween.EaseType.easeOutExpo));
-		iTween.FadeTo (CS_NextObj.gameObject, iTween.Hash ("a", 1.0f, "time", 0.30f, "easetype", iTween.EaseType.easeOutExpo));
+		iTween.FadeTo (CS_PrevObj, iTween.Hash ("a", 1.0f, "time", 0.30f, "easetype", iTween.EaseType.easeOutExpo));
+		iTween.FadeTo (CS_NextObj, iTween.Hash ("a", 1.0f, "time", 0.30f, "easetype", iTween.EaseType.easeOutExpo));
 
 		ChangeCarsFunc (GlobalData.iCarNo);
 	}
@@ -436,7 +436,7 @@ public class Shop : MonoBehaviour
 
 		MoveObj.transform.localScale = Vector3.one;
 		yield return new WaitForSeconds (TimeVal);
-		iTween.MoveTo (MoveObj.gameObject, iTween.Hash ("x", currposX, "y", currposY, "time", ItweenTime, "easetype", AllEaseType));
+		iTween.MoveTo (MoveObj, iTween.Hash ("x", currposX, "y", currposY, "time", ItweenTime, "easetype", AllEaseType));
 	}
 
 	/// <summary>
