@@ -30,7 +30,7 @@ public class SplashLoader : MonoBehaviour {
 			// before the scene switches.
 			percText.text = ((int)(asyncLoad.progress*100)).ToString();
 			
-			Bar.fillAmount=asyncLoad.progress/1f;
+			Bar.fillAmount=asyncLoad.progress;
 			
 			yield return null;
 		}
