@@ -56,8 +56,6 @@ public class GameTests
 		Assert.Equal(level, Application.loadedLevel);
 	}
 
-	// Jobs
-
 	[Fact]
 	public void SplashLoadsSceneFourShowingProgress()
 	{
@@ -253,8 +251,6 @@ public class GameTests
 		PlayerLoop.Run(1);
 		Assert.True(popUp.isZoom);
 	}
-
-	// Rules the jobs rest on
 
 	[Fact]
 	public void UIAnimationCountsDownAndTurnsAZeroStepIntoOne()
